@@ -1,0 +1,10 @@
+namespace AutoUpdater
+{
+    public static class Logger
+    {
+        public static void Error(string message)
+        {
+            UnityEngine.Debug.LogError(message);
+        }
+    }
+}
