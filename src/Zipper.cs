@@ -32,11 +32,6 @@ namespace AutoUpdater
 				return false;
 			}
 
-			// The old target folder is deleted before any entry is checked, so a rejected archive
-			// still leaves it empty.
-			if (Directory.Exists(target))
-				Directory.Delete(target, true);
-
 			using (Ionic.Zip.ZipFile zip = new Ionic.Zip.ZipFile(source))
 			{
 				string targetRoot = Path.GetFullPath(string.IsNullOrEmpty(target) ? "." : target);
@@ -50,6 +45,11 @@ namespace AutoUpdater
 						return false;
 					}
 				}
+
+				// The old target folder is deleted only once every entry has passed, so a rejected
+				// archive leaves it as it was.
+				if (Directory.Exists(target))
+					Directory.Delete(target, true);
 
 				zip.ExtractAll(target);
 			}

@@ -46,11 +46,14 @@ public class ZipperTests
     [InlineData("../game2/evil.txt")]
     public void RefusesEntryOutsideTarget(string entry)
     {
-        string archive = Path.Combine(dir, "evil.zip");
+        string archive = Path.Combine(dir, "evil.zip"), game = Path.Combine(dir, "game");
+        Directory.CreateDirectory(game);
+        File.WriteAllText(Path.Combine(game, "old.txt"), "old");
         using (ZipArchive zip = ZipFile.Open(archive, ZipArchiveMode.Create))
             zip.CreateEntry(entry);
 
-        Assert.False(Zipper.Unzip(archive, Path.Combine(dir, "game")));
-        Assert.False(File.Exists(Path.GetFullPath(Path.Combine(dir, "game", entry))));
+        Assert.False(Zipper.Unzip(archive, game));
+        Assert.False(File.Exists(Path.GetFullPath(Path.Combine(game, entry))));
+        Assert.True(File.Exists(Path.Combine(game, "old.txt")));
     }
 }
